@@ -202,6 +202,9 @@ namespace SetAiscoServer
 				return false;
 			}
 			string[] KB_List = Router.GetSubKeyNames();
+			// Mono возвращает имена разделов в нижнем регистре, имена маршрутов - в верхнем
+			for (int i = 0; i < KB_List.Length; i++)
+				KB_List[i] = KB_List[i].ToUpper();
 			ListView_Servers.Items.Clear();
 			// Returning false on an empty Router makes the callers that react to the result, such
 			// as MainForm_Load, close the program.
