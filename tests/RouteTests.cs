@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -56,7 +55,7 @@ namespace SetAiscoServer.Tests
 			Assert.Equal(-2147483646, Window.Value("Router\\KB_MQ2", "MQTransportType"));
 			Assert.Equal("KB.REQUEST", Window.Value("Router\\KB_MQ2", "PutQueue"));
 			Assert.Equal(30000, Window.Value("Router\\KB_MQ2", "WaitInterval"));
-			Assert.Contains("Изменены настройки маршрута KB_MQ2. (Сервер SERVER02)", File.ReadAllText(Path.ChangeExtension(typeof(ServerParamForm).Assembly.Location, ".log")));
+			Assert.Contains("Изменены настройки маршрута KB_MQ2. (Сервер SERVER02)", Window.Log);
 		}
 
 		[Fact]

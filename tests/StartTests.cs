@@ -1,7 +1,4 @@
 using System;
-using System.IO;
-using System.Linq;
-using System.Windows.Forms;
 using Xunit;
 //---------------------------------------------
 namespace SetAiscoServer.Tests
@@ -27,7 +24,7 @@ namespace SetAiscoServer.Tests
 				Assert.Equal("NODE1.CHL", w.Text("textBox_ChlName"));
 				Assert.Equal("1", w.Text("textBox_IP4"));
 			}
-			string Log = File.ReadAllText(Path.ChangeExtension(typeof(ServerParamForm).Assembly.Location, ".log"));
+			string Log = Window.Log;
 			Assert.Contains("SetAISCOServer запущен", Log);
 			Assert.EndsWith("SetAISCOServer закончил работу" + Environment.NewLine, Log);
 		}

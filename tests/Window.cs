@@ -67,6 +67,12 @@ namespace SetAiscoServer.Tests
 		}
 
 		//-------------------------------------------------------------------------
+		// Журнал программы SetAiscoServer.log
+		public static string Log
+		{
+			get { return File.ReadAllText(Path.ChangeExtension(typeof(ServerParamForm).Assembly.Location, ".log")); }
+		}
+
 		public static object Value(string KeyName, string Name)
 		{
 			RegistryKey Key = Registry.LocalMachine.OpenSubKey("SOFTWARE\\VELVERO\\" + KeyName);
