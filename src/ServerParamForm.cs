@@ -97,6 +97,11 @@ namespace SetAiscoServer
 				MessageBox.Show("Не удается прочитать значение активного сервера (SOFTWARE\\VELVERO\\Router\\KB).", mescaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return false;
 			}
+			if (SubKey == null)
+			{
+				MessageBox.Show("Не удается прочитать значение активного сервера (SOFTWARE\\VELVERO\\Router\\KB).", mescaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return false;
+			}
 			try
 			{
 				ActiveServer = SubKey.GetValue("Path", "").ToString();
@@ -242,6 +247,7 @@ namespace SetAiscoServer
 								// manager. A shorter value throws and the route is reported as
 								// unreadable.
 								item.SubItems.Add(KB_MQ.GetValue("QueueManager").ToString().Substring(0,8));
+								KB_MQ.Close();
 								ListView_Servers.Items.Add(item);
 							} 
 							catch 
@@ -350,6 +356,8 @@ namespace SetAiscoServer
 			}
 			catch
 			{
+				if (KB_MQ != null)
+					KB_MQ.Close();
 				MessageBox.Show("Не удалось установить активный сервер "+Path, mescaption,MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return false;
 			}
@@ -372,7 +380,10 @@ namespace SetAiscoServer
 			Common.WriteLog(0,"SetAISCOServer запущен");
 			// Заполняем транспортные параметры
 			if (GetKB_MQ() == false)
+			{
 				Application.Exit();
+				return;
+			}
 
 			// Заполняем список
 			if (FillTransportParam() == true)
@@ -397,15 +408,20 @@ namespace SetAiscoServer
                 // An existing route with the same name is only replaced after confirmation. The
                 // active route is never replaced.
                 if (MessageBox.Show("Маршрут с именем KB_MQ" + N + " уже существует. Удалить?", mescaption, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
+				{
+					regKey.Close();
 					return false;
+				}
 				// Маршрут установлен как активный сервер. Удалять нельзя
 				if (":KB_MQ" + N==ActiveServer)
 				{
+					regKey.Close();
 					WriteLogShowMes("Маршрут KB_MQ" + N + " установлен как маршрут по умолчанию. Нельзя удалить маршрут по умолчанию", mescaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return false;
 				}
 				
 				regKey.DeleteSubKey("",false);
+				regKey.Close();
 			}
 			// Записать в ветку реестра настройки маршрута
 			
@@ -448,9 +464,9 @@ namespace SetAiscoServer
                 string ParKeyName = "SOFTWARE\\VELVERO\\Router\\" + ParamRegLauncher[i] + "_" + MQTP1.QueueManager.Substring(0, 7) + N;
                 if ((regKey=localMachineKey.CreateSubKey(ParKeyName))!=null)
                 {
+                    Microsoft.Win32.RegistryKey AppReg = null;
                     try
                     {
-                        Microsoft.Win32.RegistryKey AppReg;
                         // The source of the copy is the matching companion key of the template
                         // server, identified by the first 8 characters of its queue manager.
                         AppReg =localMachineKey.OpenSubKey("SOFTWARE\\VELVERO\\Router\\" + ParamRegLauncher[i] + "_" + MQTP1.QueueManager.Substring(0, 8), true);
@@ -476,8 +492,11 @@ namespace SetAiscoServer
                     } 
                     catch 
                     {
+                        if (AppReg != null)
+                            AppReg.Close();
                         WriteLogShowMes("Не удалось сохранить параметры маршрута "+ParKeyName, mescaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
+                    regKey.Close();
                 }
                 else 
                 {
@@ -742,10 +761,10 @@ namespace SetAiscoServer
 			if (ListView_Servers.FocusedItem != null) 
 				item_index = ListView_Servers.FocusedItem.Index;
 
-			string SubKeyName = ListView_Servers.FocusedItem.Text;
-			string IP = ListView_Servers.FocusedItem.SubItems[2].Text;
 			if (ListView_Servers.FocusedItem != null) 
 			{
+				string SubKeyName = ListView_Servers.FocusedItem.Text;
+				string IP = ListView_Servers.FocusedItem.SubItems[2].Text;
 				// Удалить маршрут можно кроме маршрута по умолчанию
 				if (SubKeyName == "KB_MQ") 
 				{

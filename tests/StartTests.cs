@@ -40,6 +40,12 @@ namespace SetAiscoServer.Tests
 				Assert.Equal(":KB_MQ", Window.Value("Router\\KB", "Path"));
 				Assert.Equal("KB_MQ* SERVER01", w.Routes[0]);
 			}
+			// Без раздела Router\KB - то же предложение, без исключения
+			Microsoft.Win32.Registry.LocalMachine.DeleteSubKey("SOFTWARE\\VELVERO\\Router\\KB");
+			using (Window w = new Window(Window.OK, Window.Cancel))
+				Assert.Equal(new[] { "Чтение активного сервера", "Чтение списка серверов" }, w.Shown);
+			// Отказ закрывает программу (Application.Exit): снять его сообщение из очереди
+			System.Windows.Forms.Application.DoEvents();
 		}
 	}
 }
