@@ -44,8 +44,6 @@ namespace SetAiscoServer.Tests
 			Microsoft.Win32.Registry.LocalMachine.DeleteSubKey("SOFTWARE\\VELVERO\\Router\\KB");
 			using (Window w = new Window(Window.OK, Window.Cancel))
 				Assert.Equal(new[] { "Чтение активного сервера", "Чтение списка серверов" }, w.Shown);
-			// Отказ закрывает программу (Application.Exit): снять его сообщение из очереди
-			System.Windows.Forms.Application.DoEvents();
 		}
 	}
 }

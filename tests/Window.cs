@@ -43,6 +43,8 @@ namespace SetAiscoServer.Tests
 		{
 			Form.Close();
 			Form.Dispose();
+			// Application.Exit при отказе оставляет сообщение выхода в очереди: снять его
+			Application.DoEvents();
 		}
 
 		//-------------------------------------------------------------------------
