@@ -805,7 +805,7 @@ namespace SetAiscoServer
 			// The low byte is always 2, and only the high byte carries the security level. Worked
 			// values: 0x80000002 gives -2147483646, 0xC0000002 gives -1073741822, and 0xE0000002
 			// gives -536870910 as an int.
-			byte[] Type = new byte[4] { Convert.ToByte(2), 0, 0, 0 };
+			byte[] Type = new byte[4] { 2, 0, 0, 0 };
 			// The highest checked level wins. The checkbox chain guarantees that a checked Zip
 			// implies Crypt and Auth are also checked.
 			if (checkBox_Zip.Checked == true) 
